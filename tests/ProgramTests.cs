@@ -32,8 +32,9 @@ namespace ProjectNameChanger.Tests
         {
             string file = Write("<VisualStudioProject Name=\"Old\" Version=\"9.00\"/>");
             Assert.Equal(0, Run(file, "New"));
-            Assert.Equal("New", Root(file).GetAttribute("Name"));
-            Assert.Equal("9.00", Root(file).GetAttribute("Version"));
+            XmlElement root = Root(file);
+            Assert.Equal("New", root.GetAttribute("Name"));
+            Assert.Equal("9.00", root.GetAttribute("Version"));
             File.Delete(file);
         }
 
