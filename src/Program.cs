@@ -29,10 +29,10 @@ namespace ProjectNameChanger
                     project.SetAttribute("Name", name);
                 }
 
-                // Overwrites the source file with OuterXml, so formatting, the original encoding
+                // Overwrites the source file as UTF-8, so formatting, the original encoding
                 // declaration and line breaks may change.
                 TextWriter writer = new StreamWriter(projectFile);
-                writer.Write(doc.OuterXml);
+                doc.Save(writer);
                 writer.Close();
 
                 Console.WriteLine("Project name successfully changed to: " + name);

@@ -31,9 +31,9 @@ namespace ProjectNameChanger.Tests
         public void RenamesVisualStudioProject()
         {
             string file = Write("<VisualStudioProject Name=\"Old\" Version=\"9.00\"/>");
-            Assert.Equal(0, Run(file, "New"));
+            Assert.Equal(0, Run(file, "Nöw"));
             XmlElement root = Root(file);
-            Assert.Equal("New", root.GetAttribute("Name"));
+            Assert.Equal("Nöw", root.GetAttribute("Name"));
             Assert.Equal("9.00", root.GetAttribute("Version"));
             File.Delete(file);
         }
