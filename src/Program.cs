@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.IO;
-using System.Security;
 
 namespace ProjectNameChanger
 {
